@@ -1,0 +1,10 @@
+/// <summary>
+/// Forwards its argument to GlobalInConverter.ObjectToObject and returns that result unchanged.
+/// </summary>
+internal class ILanguageViewConvertInParameter
+{
+	public static object ObjectToObject(object obj)
+	{
+		return GlobalInConverter.ObjectToObject(obj);
+	}
+}
