@@ -238,6 +238,35 @@ public class ToolBoxesTests
 	}
 
 	[Fact]
+	public void RemovingAHandlerThatWasNeverAddedKeepsTheDocumentSinkConnected()
+	{
+		DocumentView view = new DocumentView();
+		StandInControl ocx = ActiveXContainer.Place(view);
+		int selected = 0;
+		Subscribe(() => view.OnSelectedDocumentChanged += (index, document) => selected = index);
+		Subscribe(() => view.OnDocumentTitleChanged += (index, document, title) => { });
+		view.OnCloseDocument -= (index, document) => { };
+		ocx.Raise<IDocumentViewEvents>(sink => sink.FireSelectedDocumentChanged(3, null));
+		Assert.Equal(3, selected);
+	}
+
+	[Fact]
+	public void AnUnsubscribeBeforeAnySubscribeLetsNoLaterRemoveDisconnectTheOthers()
+	{
+		ConvertersView view = new ConvertersView();
+		StandInControl ocx = ActiveXContainer.Place(view);
+		string selected = null;
+		ConvertersView.CloneConverterHandler clone = (object c, string name, ref bool cancel) => { };
+		view.OnSelectConverter -= (c, name) => { };
+		Subscribe(() => view.OnSelectConverter += (c, name) => selected = name);
+		Subscribe(() => view.OnRemoveConverter += (object c, string name, ref bool cancel) => { });
+		Subscribe(() => view.OnCloneConverter += clone);
+		view.OnCloneConverter -= clone;
+		ocx.Raise<IConvertersViewEvents>(sink => sink.FireSelectConverter(null, "PDF"));
+		Assert.Equal("PDF", selected);
+	}
+
+	[Fact]
 	public void WorkflowBarResourceRequestsAreAnsweredByTheHandler()
 	{
 		WorkflowBar bar = new WorkflowBar();
@@ -252,6 +281,8 @@ public class ToolBoxesTests
 	/// <summary>
 	/// Under Mono the wrappers' Advise ends with Marshal.ReleaseComObject, which refuses the
 	/// managed stand-in once the sink is advised and the handler kept.
+	/// That refusal comes before the first Advise of a sink counts it, so the wrappers count one
+	/// subscription fewer than there are, and a remove disconnects when two are left.
 	/// </summary>
 	private static void Subscribe(Action subscribe)
 	{

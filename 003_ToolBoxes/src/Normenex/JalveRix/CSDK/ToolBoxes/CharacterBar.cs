@@ -527,10 +527,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount, this.pICharacterBarEventsClass);
             }
             remove {
+                CharacterBar.SetLineCountHandler setLineCountHandler = this.pSetLineCountHandler;
                 this.pSetLineCountHandler = ((CharacterBar.SetLineCountHandler)(System.Delegate.Remove(this.pSetLineCountHandler, value)));
-                // Removal shrinks the chain and then unadvises; the connection is closed only when
-                // this removal brings the shared count down from 1.
-                this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
+                // Removal shrinks the chain and, if the handler was in it, unadvises; the connection
+                // is closed only when this removal brings the shared count down from 1.
+                if (this.pSetLineCountHandler != setLineCountHandler) this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
             }
         }
         
@@ -543,8 +544,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount, this.pICharacterBarEventsClass);
             }
             remove {
+                CharacterBar.CharacterHandler characterHandler = this.pCharacterHandler;
                 this.pCharacterHandler = ((CharacterBar.CharacterHandler)(System.Delegate.Remove(this.pCharacterHandler, value)));
-                this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
+                if (this.pCharacterHandler != characterHandler) this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
             }
         }
         
@@ -558,8 +560,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount, this.pICharacterBarEventsClass);
             }
             remove {
+                CharacterBar.AddRangeHandler addRangeHandler = this.pAddRangeHandler;
                 this.pAddRangeHandler = ((CharacterBar.AddRangeHandler)(System.Delegate.Remove(this.pAddRangeHandler, value)));
-                this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
+                if (this.pAddRangeHandler != addRangeHandler) this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
             }
         }
         
@@ -573,8 +576,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount, this.pICharacterBarEventsClass);
             }
             remove {
+                CharacterBar.RangeChangedHandler rangeChangedHandler = this.pRangeChangedHandler;
                 this.pRangeChangedHandler = ((CharacterBar.RangeChangedHandler)(System.Delegate.Remove(this.pRangeChangedHandler, value)));
-                this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
+                if (this.pRangeChangedHandler != rangeChangedHandler) this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
             }
         }
         
@@ -588,8 +592,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount, this.pICharacterBarEventsClass);
             }
             remove {
+                CharacterBar.RangeChangingHandler rangeChangingHandler = this.pRangeChangingHandler;
                 this.pRangeChangingHandler = ((CharacterBar.RangeChangingHandler)(System.Delegate.Remove(this.pRangeChangingHandler, value)));
-                this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
+                if (this.pRangeChangingHandler != rangeChangingHandler) this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
             }
         }
         
@@ -603,8 +608,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount, this.pICharacterBarEventsClass);
             }
             remove {
+                CharacterBar.OfflineSupportedCharactersHandler offlineSupportedCharactersHandler = this.pOfflineSupportedCharactersHandler;
                 this.pOfflineSupportedCharactersHandler = ((CharacterBar.OfflineSupportedCharactersHandler)(System.Delegate.Remove(this.pOfflineSupportedCharactersHandler, value)));
-                this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
+                if (this.pOfflineSupportedCharactersHandler != offlineSupportedCharactersHandler) this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
             }
         }
         
@@ -618,8 +624,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount, this.pICharacterBarEventsClass);
             }
             remove {
+                CharacterBar.OfflineEnabledCharactersHandler offlineEnabledCharactersHandler = this.pOfflineEnabledCharactersHandler;
                 this.pOfflineEnabledCharactersHandler = ((CharacterBar.OfflineEnabledCharactersHandler)(System.Delegate.Remove(this.pOfflineEnabledCharactersHandler, value)));
-                this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
+                if (this.pOfflineEnabledCharactersHandler != offlineEnabledCharactersHandler) this.Unadvise(typeof(ICharacterBarEvents), ref this.iCookieICharacterBarEvents, ref this.iCookieICharacterBarEventsRefCount);
             }
         }
         
@@ -633,8 +640,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                CharacterBar.SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
                 this.pSetMessageStringHandler = ((CharacterBar.SetMessageStringHandler)(System.Delegate.Remove(this.pSetMessageStringHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetMessageStringHandler != setMessageStringHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -647,8 +655,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                CharacterBar.SetHelpHandler setHelpHandler = this.pSetHelpHandler;
                 this.pSetHelpHandler = ((CharacterBar.SetHelpHandler)(System.Delegate.Remove(this.pSetHelpHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetHelpHandler != setHelpHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -662,8 +671,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                CharacterBar.SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
                 this.pSetToolTipHandler = ((CharacterBar.SetToolTipHandler)(System.Delegate.Remove(this.pSetToolTipHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetToolTipHandler != setToolTipHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -677,8 +687,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                CharacterBar.EnterModalHandler enterModalHandler = this.pEnterModalHandler;
                 this.pEnterModalHandler = ((CharacterBar.EnterModalHandler)(System.Delegate.Remove(this.pEnterModalHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pEnterModalHandler != enterModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -692,8 +703,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                CharacterBar.LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
                 this.pLeaveModalHandler = ((CharacterBar.LeaveModalHandler)(System.Delegate.Remove(this.pLeaveModalHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pLeaveModalHandler != leaveModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -769,8 +781,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                     // from scratch.
                     iCookie = 0;
                 }
-                // Runs on every removal, whether or not the connection was closed above.
-                iRefCount = (iRefCount - 1);
+                // Lowers the count only while a subscription is counted, so it never goes below 0.
+                if ((iRefCount > 0)) iRefCount = (iRefCount - 1);
             }
             finally {
                 System.Threading.Monitor.Exit(this);

@@ -375,7 +375,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		public delegate void ResetAppliedHandler();
 
 		/// <summary>
-		/// Adding stores the handler first, then advises; removing takes it out, then unadvises.
+		/// Adding stores the handler first, then advises; removing takes it out and, if it was
+		/// there, unadvises.
 		/// Each add counts once in the shared reference count whatever handler is passed, even null
 		/// or a duplicate, so adds and removes must be paired for the connection to close.
 		/// </summary>
@@ -388,8 +389,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				ModifiedHandler modifiedHandler = this.pModifiedHandler;
 				this.pModifiedHandler -= value;
-				this.Unadvise(typeof(IConverterViewEvents), ref this.iCookieIConverterViewEvents, ref this.iCookieIConverterViewEventsRefCount);
+				if (this.pModifiedHandler != modifiedHandler) this.Unadvise(typeof(IConverterViewEvents), ref this.iCookieIConverterViewEvents, ref this.iCookieIConverterViewEventsRefCount);
 			}
 		}
 
@@ -406,8 +408,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				ResetAppliedHandler resetAppliedHandler = this.pResetAppliedHandler;
 				this.pResetAppliedHandler -= value;
-				this.Unadvise(typeof(IConverterViewEvents), ref this.iCookieIConverterViewEvents, ref this.iCookieIConverterViewEventsRefCount);
+				if (this.pResetAppliedHandler != resetAppliedHandler) this.Unadvise(typeof(IConverterViewEvents), ref this.iCookieIConverterViewEvents, ref this.iCookieIConverterViewEventsRefCount);
 			}
 		}
 		#endregion
@@ -440,8 +443,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
 				this.pSetMessageStringHandler -= value;
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetMessageStringHandler != setMessageStringHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -454,8 +458,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetHelpHandler setHelpHandler = this.pSetHelpHandler;
 				this.pSetHelpHandler -= value;
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetHelpHandler != setHelpHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -468,8 +473,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
 				this.pSetToolTipHandler -= value;
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetToolTipHandler != setToolTipHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -482,8 +488,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				EnterModalHandler enterModalHandler = this.pEnterModalHandler;
 				this.pEnterModalHandler -= value;
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pEnterModalHandler != enterModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -496,8 +503,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
 				this.pLeaveModalHandler -= value;
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pLeaveModalHandler != leaveModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 		#endregion
@@ -544,7 +552,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 
 		/// <summary>
 		/// Closes the connection only when a cookie is set and the count is 1, then clears the
-		/// cookie; in every case the count drops by one. Trace: two handlers give count 2; the
+		/// cookie; a count above zero drops by one. Trace: two handlers give count 2; the
 		/// first removal leaves 1 with the sink still connected; the second unadvises, zeroes the
 		/// cookie and leaves 0.
 		/// </summary>
@@ -567,7 +575,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 						iCookie = 0;
 					}
 				}
-				iRefCount--;
+				if (iRefCount > 0) iRefCount--;
 			}
 			finally
 			{

@@ -477,7 +477,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				DetailView.RemovePagesHandler removePagesHandler = this.pRemovePagesHandler;
 				this.pRemovePagesHandler = (DetailView.RemovePagesHandler)Delegate.Remove(removePagesHandler, value);
 				// Unadvise closes the connection only when this is the last counted subscriber.
-				this.Unadvise(typeof(IDetailViewEvents), ref this.iCookieIDetailViewEvents, ref this.iCookieIDetailViewEventsRefCount);
+				if (this.pRemovePagesHandler != removePagesHandler) this.Unadvise(typeof(IDetailViewEvents), ref this.iCookieIDetailViewEvents, ref this.iCookieIDetailViewEventsRefCount);
 			}
 		}
 
@@ -495,7 +495,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				DetailView.SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
 				this.pSetMessageStringHandler = (DetailView.SetMessageStringHandler)Delegate.Remove(setMessageStringHandler, value);
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetMessageStringHandler != setMessageStringHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -511,7 +511,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				DetailView.SetHelpHandler setHelpHandler = this.pSetHelpHandler;
 				this.pSetHelpHandler = (DetailView.SetHelpHandler)Delegate.Remove(setHelpHandler, value);
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetHelpHandler != setHelpHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -527,7 +527,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				DetailView.SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
 				this.pSetToolTipHandler = (DetailView.SetToolTipHandler)Delegate.Remove(setToolTipHandler, value);
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetToolTipHandler != setToolTipHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -543,7 +543,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				DetailView.EnterModalHandler enterModalHandler = this.pEnterModalHandler;
 				this.pEnterModalHandler = (DetailView.EnterModalHandler)Delegate.Remove(enterModalHandler, value);
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pEnterModalHandler != enterModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -559,7 +559,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				DetailView.LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
 				this.pLeaveModalHandler = (DetailView.LeaveModalHandler)Delegate.Remove(leaveModalHandler, value);
-				this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pLeaveModalHandler != leaveModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -640,8 +640,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 						iCookie = 0;
 					}
 				}
-				// The count is decremented on every call, whether or not a connection existed.
-				iRefCount--;
+				// The count is decremented only while a subscription is counted, so it stays at 0 or above.
+				if (iRefCount > 0) iRefCount--;
 			}
 			finally
 			{

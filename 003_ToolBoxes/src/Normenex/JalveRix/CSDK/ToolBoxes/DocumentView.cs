@@ -699,7 +699,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         /// <summary>
         /// Subscribing combines the handler into the delegate field, then calls Advise. The first
         /// document-event subscription connects the sink, and later ones only raise the shared
-        /// count. Removing calls Unadvise, which disconnects only when the count drops from one.
+        /// count. Removing a subscribed handler calls Unadvise, which disconnects only when the
+        /// count drops from one.
         /// For example, adding this event and OnCloseDocument takes the count from 0 to 1 and then
         /// to 2. Removing one leaves the count at 1 and the connection intact. Removing the other
         /// disconnects the sink and zeroes the cookie.
@@ -715,9 +716,10 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
-                // Removal always calls Unadvise, so each remove lowers the shared count by one.
+                // Only a remove that takes a handler out calls Unadvise and lowers the shared count.
+                SelectedDocumentChangedHandler selectedDocumentChangedHandler = pSelectedDocumentChangedHandler;
                 pSelectedDocumentChangedHandler -= value;
-                Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
+                if (pSelectedDocumentChangedHandler != selectedDocumentChangedHandler) Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
             }
         }
 
@@ -735,8 +737,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                DocumentTitleChangedHandler documentTitleChangedHandler = pDocumentTitleChangedHandler;
                 pDocumentTitleChangedHandler -= value;
-                Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
+                if (pDocumentTitleChangedHandler != documentTitleChangedHandler) Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
             }
         }
 
@@ -750,8 +753,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                CloseDocumentHandler closeDocumentHandler = pCloseDocumentHandler;
                 pCloseDocumentHandler -= value;
-                Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
+                if (pCloseDocumentHandler != closeDocumentHandler) Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
             }
         }
 
@@ -765,8 +769,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                RegisterDocumentHandler registerDocumentHandler = pRegisterDocumentHandler;
                 pRegisterDocumentHandler -= value;
-                Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
+                if (pRegisterDocumentHandler != registerDocumentHandler) Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
             }
         }
 
@@ -780,8 +785,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                UnregisterDocumentHandler unregisterDocumentHandler = pUnregisterDocumentHandler;
                 pUnregisterDocumentHandler -= value;
-                Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
+                if (pUnregisterDocumentHandler != unregisterDocumentHandler) Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
             }
         }
 
@@ -799,8 +805,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                RemovePagesHandler removePagesHandler = pRemovePagesHandler;
                 pRemovePagesHandler -= value;
-                Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
+                if (pRemovePagesHandler != removePagesHandler) Unadvise(typeof(IDocumentViewEvents), ref iCookieIDocumentViewEvents, ref iCookieIDocumentViewEventsRefCount);
             }
         }
 
@@ -819,8 +826,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetMessageStringHandler setMessageStringHandler = pSetMessageStringHandler;
                 pSetMessageStringHandler -= value;
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+                if (pSetMessageStringHandler != setMessageStringHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -834,8 +842,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetHelpHandler setHelpHandler = pSetHelpHandler;
                 pSetHelpHandler -= value;
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+                if (pSetHelpHandler != setHelpHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -853,8 +862,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetToolTipHandler setToolTipHandler = pSetToolTipHandler;
                 pSetToolTipHandler -= value;
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+                if (pSetToolTipHandler != setToolTipHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -872,8 +882,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                EnterModalHandler enterModalHandler = pEnterModalHandler;
                 pEnterModalHandler -= value;
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+                if (pEnterModalHandler != enterModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -887,8 +898,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                LeaveModalHandler leaveModalHandler = pLeaveModalHandler;
                 pLeaveModalHandler -= value;
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+                if (pLeaveModalHandler != leaveModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -960,8 +972,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                     // Resetting the cookie lets the next Advise reconnect from scratch.
                     iCookie = 0;
                 }
-                // Runs on every call, whether or not the connection was just torn down.
-                iRefCount--;
+                // Runs whenever a subscription is counted, whether or not the connection was just torn down.
+                if (iRefCount > 0) iRefCount--;
             }
             finally
             {

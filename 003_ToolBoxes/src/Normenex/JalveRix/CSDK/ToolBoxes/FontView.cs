@@ -497,11 +497,12 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				pAddFontHandler = (AddFontHandler)Delegate.Combine(pAddFontHandler, value);
 				Advise(typeof(IFontViewEvents), ref iCookieIFontViewEvents, ref iCookieIFontViewEventsRefCount, pIFontViewEventsClass);
 			}
-			// The count is decremented whether or not Delegate.Remove found the delegate.
+			// The count is decremented only when Delegate.Remove found the delegate.
 			remove
 			{
+				AddFontHandler addFontHandler = pAddFontHandler;
 				pAddFontHandler = (AddFontHandler)Delegate.Remove(pAddFontHandler, value);
-				Unadvise(typeof(IFontViewEvents), ref iCookieIFontViewEvents, ref iCookieIFontViewEventsRefCount);
+				if (pAddFontHandler != addFontHandler) Unadvise(typeof(IFontViewEvents), ref iCookieIFontViewEvents, ref iCookieIFontViewEventsRefCount);
 			}
 		}
 
@@ -514,8 +515,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				FontChangedHandler fontChangedHandler = pFontChangedHandler;
 				pFontChangedHandler = (FontChangedHandler)Delegate.Remove(pFontChangedHandler, value);
-				Unadvise(typeof(IFontViewEvents), ref iCookieIFontViewEvents, ref iCookieIFontViewEventsRefCount);
+				if (pFontChangedHandler != fontChangedHandler) Unadvise(typeof(IFontViewEvents), ref iCookieIFontViewEvents, ref iCookieIFontViewEventsRefCount);
 			}
 		}
 
@@ -528,8 +530,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				FontChangingHandler fontChangingHandler = pFontChangingHandler;
 				pFontChangingHandler = (FontChangingHandler)Delegate.Remove(pFontChangingHandler, value);
-				Unadvise(typeof(IFontViewEvents), ref iCookieIFontViewEvents, ref iCookieIFontViewEventsRefCount);
+				if (pFontChangingHandler != fontChangingHandler) Unadvise(typeof(IFontViewEvents), ref iCookieIFontViewEvents, ref iCookieIFontViewEventsRefCount);
 			}
 		}
 
@@ -546,8 +549,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetMessageStringHandler setMessageStringHandler = pSetMessageStringHandler;
 				pSetMessageStringHandler = (SetMessageStringHandler)Delegate.Remove(pSetMessageStringHandler, value);
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+				if (pSetMessageStringHandler != setMessageStringHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -560,8 +564,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetHelpHandler setHelpHandler = pSetHelpHandler;
 				pSetHelpHandler = (SetHelpHandler)Delegate.Remove(pSetHelpHandler, value);
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+				if (pSetHelpHandler != setHelpHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -574,8 +579,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetToolTipHandler setToolTipHandler = pSetToolTipHandler;
 				pSetToolTipHandler = (SetToolTipHandler)Delegate.Remove(pSetToolTipHandler, value);
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+				if (pSetToolTipHandler != setToolTipHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -588,8 +594,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				EnterModalHandler enterModalHandler = pEnterModalHandler;
 				pEnterModalHandler = (EnterModalHandler)Delegate.Remove(pEnterModalHandler, value);
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+				if (pEnterModalHandler != enterModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -602,8 +609,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				LeaveModalHandler leaveModalHandler = pLeaveModalHandler;
 				pLeaveModalHandler = (LeaveModalHandler)Delegate.Remove(pLeaveModalHandler, value);
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
+				if (pLeaveModalHandler != leaveModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref iCookieICmnVisualUIHelperCallback, ref iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 
@@ -671,7 +679,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 					// Resetting the cookie to zero lets the next Advise reconnect from scratch.
 					iCookie = 0;
 				}
-				iRefCount--;
+				if (iRefCount > 0) iRefCount--;
 			}
 			finally
 			{

@@ -351,7 +351,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
         }
         
         /// <summary>
-        /// Each add combines the delegate and calls Advise, and each remove drops it and calls
+        /// Each add combines the delegate and calls Advise, and each remove that drops it calls
         /// Unadvise. The five converter events share one cookie and one counter, so the sink stays
         /// connected while any of them is subscribed.
         /// </summary>
@@ -363,10 +363,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount, this.pIConvertersViewEventsClass);
             }
             remove {
+                AddConverterHandler addConverterHandler = this.pAddConverterHandler;
                 this.pAddConverterHandler = ((AddConverterHandler)(System.Delegate.Remove(this.pAddConverterHandler, value)));
-                // Unadvise runs on every remove, whether or not the delegate was in the list, so
-                // the counter follows add and remove calls rather than the number of handlers.
-                this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
+                // Unadvise runs only when the delegate was in the list, so a remove of a handler that
+                // was never added leaves the counter alone.
+                if (this.pAddConverterHandler != addConverterHandler) this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
             }
         }
         
@@ -379,8 +380,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount, this.pIConvertersViewEventsClass);
             }
             remove {
+                SelectConverterHandler selectConverterHandler = this.pSelectConverterHandler;
                 this.pSelectConverterHandler = ((SelectConverterHandler)(System.Delegate.Remove(this.pSelectConverterHandler, value)));
-                this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
+                if (this.pSelectConverterHandler != selectConverterHandler) this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
             }
         }
         
@@ -394,8 +396,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount, this.pIConvertersViewEventsClass);
             }
             remove {
+                CloneConverterHandler cloneConverterHandler = this.pCloneConverterHandler;
                 this.pCloneConverterHandler = ((CloneConverterHandler)(System.Delegate.Remove(this.pCloneConverterHandler, value)));
-                this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
+                if (this.pCloneConverterHandler != cloneConverterHandler) this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
             }
         }
         
@@ -408,8 +411,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount, this.pIConvertersViewEventsClass);
             }
             remove {
+                RemoveConverterHandler removeConverterHandler = this.pRemoveConverterHandler;
                 this.pRemoveConverterHandler = ((RemoveConverterHandler)(System.Delegate.Remove(this.pRemoveConverterHandler, value)));
-                this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
+                if (this.pRemoveConverterHandler != removeConverterHandler) this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
             }
         }
         
@@ -423,8 +427,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount, this.pIConvertersViewEventsClass);
             }
             remove {
+                EditConverterHandler editConverterHandler = this.pEditConverterHandler;
                 this.pEditConverterHandler = ((EditConverterHandler)(System.Delegate.Remove(this.pEditConverterHandler, value)));
-                this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
+                if (this.pEditConverterHandler != editConverterHandler) this.Unadvise(typeof(IConvertersViewEvents), ref this.iCookieIConvertersViewEvents, ref this.iCookieIConvertersViewEventsRefCount);
             }
         }
         
@@ -439,8 +444,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
                 this.pSetMessageStringHandler = ((SetMessageStringHandler)(System.Delegate.Remove(this.pSetMessageStringHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetMessageStringHandler != setMessageStringHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -453,8 +459,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                SetHelpHandler setHelpHandler = this.pSetHelpHandler;
                 this.pSetHelpHandler = ((SetHelpHandler)(System.Delegate.Remove(this.pSetHelpHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetHelpHandler != setHelpHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -468,8 +475,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
                 this.pSetToolTipHandler = ((SetToolTipHandler)(System.Delegate.Remove(this.pSetToolTipHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetToolTipHandler != setToolTipHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -482,8 +490,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                EnterModalHandler enterModalHandler = this.pEnterModalHandler;
                 this.pEnterModalHandler = ((EnterModalHandler)(System.Delegate.Remove(this.pEnterModalHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pEnterModalHandler != enterModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -497,8 +506,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
                 this.pLeaveModalHandler = ((LeaveModalHandler)(System.Delegate.Remove(this.pLeaveModalHandler, value)));
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pLeaveModalHandler != leaveModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -564,8 +574,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                         iCookie = 0;
                     }
                 }
-                // The decrement happens on every path, including when the cookie is already zero.
-                iRefCount = (iRefCount - 1);
+                // The decrement happens whenever a subscription is counted, so the count stays at 0 or above.
+                if ((iRefCount > 0)) iRefCount = (iRefCount - 1);
             }
             finally {
                 Monitor.Exit(this);

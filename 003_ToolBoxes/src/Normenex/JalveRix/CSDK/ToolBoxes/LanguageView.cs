@@ -301,12 +301,12 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         public event EnterModalHandler OnEnterModal
         {
             add { this.pEnterModalHandler += value; Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass); }
-            remove { this.pEnterModalHandler -= value; Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
+            remove { EnterModalHandler enterModalHandler = this.pEnterModalHandler; this.pEnterModalHandler -= value; if (this.pEnterModalHandler != enterModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
         }
         public event LeaveModalHandler OnLeaveModal
         {
             add { this.pLeaveModalHandler += value; Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass); }
-            remove { this.pLeaveModalHandler -= value; Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
+            remove { LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler; this.pLeaveModalHandler -= value; if (this.pLeaveModalHandler != leaveModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
         }
 
         /// <summary>
@@ -318,37 +318,37 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         public event AddLanguageHandler OnAddLanguage
         {
             add { this.pAddLanguageHandler += value; Advise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount, this.pILanguageViewEventsClass); }
-            remove { this.pAddLanguageHandler -= value; Unadvise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount); }
+            remove { AddLanguageHandler addLanguageHandler = this.pAddLanguageHandler; this.pAddLanguageHandler -= value; if (this.pAddLanguageHandler != addLanguageHandler) Unadvise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount); }
         }
         public event LanguageChangedHandler OnLanguageChanged
         {
             add { this.pLanguageChangedHandler += value; Advise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount, this.pILanguageViewEventsClass); }
-            remove { this.pLanguageChangedHandler -= value; Unadvise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount); }
+            remove { LanguageChangedHandler languageChangedHandler = this.pLanguageChangedHandler; this.pLanguageChangedHandler -= value; if (this.pLanguageChangedHandler != languageChangedHandler) Unadvise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount); }
         }
         public event LanguageChangingHandler OnLanguageChanging
         {
             add { this.pLanguageChangingHandler += value; Advise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount, this.pILanguageViewEventsClass); }
-            remove { this.pLanguageChangingHandler -= value; Unadvise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount); }
+            remove { LanguageChangingHandler languageChangingHandler = this.pLanguageChangingHandler; this.pLanguageChangingHandler -= value; if (this.pLanguageChangingHandler != languageChangingHandler) Unadvise(typeof(ILanguageViewEvents), ref this.iCookieILanguageViewEvents, ref this.iCookieILanguageViewEventsRefCount); }
         }
         /// <summary>
-        /// The count goes up on every add and down on every remove, even for a null or repeated
-        /// handler. Adds and removes must therefore be paired to keep the count in step with the
-        /// real connection.
+        /// The count goes up on every add, even for a null or repeated handler, and down on every
+        /// remove that takes a handler out. Adds and removes must therefore be paired to keep the
+        /// count in step with the real connection.
         /// </summary>
         public event SetMessageStringHandler OnSetMessageString
         {
             add { this.pSetMessageStringHandler += value; Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass); }
-            remove { this.pSetMessageStringHandler -= value; Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
+            remove { SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler; this.pSetMessageStringHandler -= value; if (this.pSetMessageStringHandler != setMessageStringHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
         }
         public event SetHelpHandler OnSetHelp
         {
             add { this.pSetHelpHandler += value; Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass); }
-            remove { this.pSetHelpHandler -= value; Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
+            remove { SetHelpHandler setHelpHandler = this.pSetHelpHandler; this.pSetHelpHandler -= value; if (this.pSetHelpHandler != setHelpHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
         }
         public event SetToolTipHandler OnSetToolTip
         {
             add { this.pSetToolTipHandler += value; Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass); }
-            remove { this.pSetToolTipHandler -= value; Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
+            remove { SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler; this.pSetToolTipHandler -= value; if (this.pSetToolTipHandler != setToolTipHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount); }
         }
 		
         /// <summary>
@@ -661,7 +661,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         }
         /// <summary>
         /// Disconnects only when a cookie is held and this is the last counted subscriber, finding
-        /// the connection point again by the type's GUID. The count is decremented in every case.
+        /// the connection point again by the type's GUID. The count is decremented while it is above 0.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal void Unadvise(Type type, ref int iCookie, ref int iRefCount)
@@ -680,7 +680,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                     // Resetting the cookie to 0 lets the next Advise connect again.
                     iCookie = 0;
                 }
-                iRefCount--;
+                if (iRefCount > 0) iRefCount--;
             }
             finally
             {

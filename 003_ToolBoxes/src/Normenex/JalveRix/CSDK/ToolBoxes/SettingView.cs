@@ -366,10 +366,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				AddNodeHandler addNodeHandler = this.pAddNodeHandler;
 				this.pAddNodeHandler -= value;
-				// Each removal lowers the shared count even if the handler being removed was never
-				// added, so add and remove calls need to stay paired.
-				Unadvise(typeof(ISettingViewEvents), ref this.iCookieISettingViewEvents, ref this.iCookieISettingViewEventsRefCount);
+				// Only a removal that takes the handler out lowers the shared count; removing a
+				// handler that was never added leaves it alone.
+				if (this.pAddNodeHandler != addNodeHandler) Unadvise(typeof(ISettingViewEvents), ref this.iCookieISettingViewEvents, ref this.iCookieISettingViewEventsRefCount);
 			}
 		}
 	
@@ -385,8 +386,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				TranslateValuesHandler translateValuesHandler = this.pTranslateValuesHandler;
 				this.pTranslateValuesHandler -= value;
-				Unadvise(typeof(ISettingViewEvents), ref this.iCookieISettingViewEvents, ref this.iCookieISettingViewEventsRefCount);
+				if (this.pTranslateValuesHandler != translateValuesHandler) Unadvise(typeof(ISettingViewEvents), ref this.iCookieISettingViewEvents, ref this.iCookieISettingViewEventsRefCount);
 			}
 		}
 	
@@ -399,8 +401,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				InputErrorHandler inputErrorHandler = this.pInputErrorHandler;
 				this.pInputErrorHandler -= value;
-				Unadvise(typeof(ISettingViewEvents), ref this.iCookieISettingViewEvents, ref this.iCookieISettingViewEventsRefCount);
+				if (this.pInputErrorHandler != inputErrorHandler) Unadvise(typeof(ISettingViewEvents), ref this.iCookieISettingViewEvents, ref this.iCookieISettingViewEventsRefCount);
 			}
 		}
 	
@@ -415,8 +418,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
 				this.pSetMessageStringHandler -= value;
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetMessageStringHandler != setMessageStringHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 	
@@ -429,8 +433,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetHelpHandler setHelpHandler = this.pSetHelpHandler;
 				this.pSetHelpHandler -= value;
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetHelpHandler != setHelpHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 	
@@ -443,8 +448,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
 				this.pSetToolTipHandler -= value;
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pSetToolTipHandler != setToolTipHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 	
@@ -465,8 +471,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				EnterModalHandler enterModalHandler = this.pEnterModalHandler;
 				this.pEnterModalHandler -= value;
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pEnterModalHandler != enterModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 	
@@ -483,8 +490,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			remove
 			{
+				LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
 				this.pLeaveModalHandler -= value;
-				Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+				if (this.pLeaveModalHandler != leaveModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
 			}
 		}
 		#endregion
@@ -558,7 +566,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				}
 				// The decrement happens on every call, including the one that disconnects, which
 				// brings the count to 0.
-				iRefCount--;
+				if (iRefCount > 0) iRefCount--;
 			}
 			finally
 			{

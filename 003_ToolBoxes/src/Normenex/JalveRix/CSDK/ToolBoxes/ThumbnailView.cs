@@ -442,8 +442,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
                 Advise(typeof(IThumbnailViewEvents), ref this.iCookieIThumbnailViewEvents, ref this.iCookieIThumbnailViewEventsRefCount, this.pIThumbnailViewEventsClass);
             }
             remove {
+                RemovePagesHandler removePagesHandler = this.pRemovePagesHandler;
                 this.pRemovePagesHandler = ((RemovePagesHandler)(System.Delegate.Remove(this.pRemovePagesHandler, value)));
-                Unadvise(typeof(IThumbnailViewEvents), ref this.iCookieIThumbnailViewEvents, ref this.iCookieIThumbnailViewEventsRefCount);
+                if (this.pRemovePagesHandler != removePagesHandler) Unadvise(typeof(IThumbnailViewEvents), ref this.iCookieIThumbnailViewEvents, ref this.iCookieIThumbnailViewEventsRefCount);
             }
         }
         
@@ -453,8 +454,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
                 Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
                 this.pSetMessageStringHandler = ((SetMessageStringHandler)(System.Delegate.Remove(this.pSetMessageStringHandler, value)));
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetMessageStringHandler != setMessageStringHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -464,8 +466,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
                 Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                SetHelpHandler setHelpHandler = this.pSetHelpHandler;
                 this.pSetHelpHandler = ((SetHelpHandler)(System.Delegate.Remove(this.pSetHelpHandler, value)));
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetHelpHandler != setHelpHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -475,8 +478,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
                 Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
                 this.pSetToolTipHandler = ((SetToolTipHandler)(System.Delegate.Remove(this.pSetToolTipHandler, value)));
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetToolTipHandler != setToolTipHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -486,8 +490,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
                 Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                EnterModalHandler enterModalHandler = this.pEnterModalHandler;
                 this.pEnterModalHandler = ((EnterModalHandler)(System.Delegate.Remove(this.pEnterModalHandler, value)));
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pEnterModalHandler != enterModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -497,8 +502,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
                 Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove {
+                LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
                 this.pLeaveModalHandler = ((LeaveModalHandler)(System.Delegate.Remove(this.pLeaveModalHandler, value)));
-                Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pLeaveModalHandler != leaveModalHandler) Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
         
@@ -540,7 +546,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(cp);
                     iCookie = 0;
                 }
-                iRefCount = (iRefCount - 1);
+                if ((iRefCount > 0)) iRefCount = (iRefCount - 1);
             }
             finally {
                 System.Threading.Monitor.Exit(this);

@@ -482,7 +482,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         /// <summary>
         /// Each add first combines the handler into the delegate field and then calls Advise, so
         /// the field already holds the handler when the sink connects. Each remove drops the
-        /// handler and then calls Unadvise. This event and OnDisplayString share one connection and
+        /// handler and, if it was there, calls Unadvise. This event and OnDisplayString share one connection and
         /// one counter.
         /// </summary>
         public event SetSeverityHandler OnSetSeverity
@@ -494,8 +494,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetSeverityHandler setSeverityHandler = this.pSetSeverityHandler;
                 this.pSetSeverityHandler = (SetSeverityHandler) Delegate.Remove(this.pSetSeverityHandler, value);
-                this.Unadvise(typeof(IWFInfoViewEvents), ref this.iCookieIWFInfoViewEvents, ref this.iCookieIWFInfoViewEventsRefCount);
+                if (this.pSetSeverityHandler != setSeverityHandler) this.Unadvise(typeof(IWFInfoViewEvents), ref this.iCookieIWFInfoViewEvents, ref this.iCookieIWFInfoViewEventsRefCount);
             }
         }
 
@@ -508,8 +509,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                DisplayStringHandler displayStringHandler = this.pDisplayStringHandler;
                 this.pDisplayStringHandler = (DisplayStringHandler) Delegate.Remove(this.pDisplayStringHandler, value);
-                this.Unadvise(typeof(IWFInfoViewEvents), ref this.iCookieIWFInfoViewEvents, ref this.iCookieIWFInfoViewEventsRefCount);
+                if (this.pDisplayStringHandler != displayStringHandler) this.Unadvise(typeof(IWFInfoViewEvents), ref this.iCookieIWFInfoViewEvents, ref this.iCookieIWFInfoViewEventsRefCount);
             }
         }
 
@@ -527,8 +529,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
                 this.pSetMessageStringHandler = (SetMessageStringHandler) Delegate.Remove(this.pSetMessageStringHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetMessageStringHandler != setMessageStringHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -541,8 +544,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetHelpHandler setHelpHandler = this.pSetHelpHandler;
                 this.pSetHelpHandler = (SetHelpHandler) Delegate.Remove(this.pSetHelpHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetHelpHandler != setHelpHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -555,8 +559,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
                 this.pSetToolTipHandler = (SetToolTipHandler) Delegate.Remove(this.pSetToolTipHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetToolTipHandler != setToolTipHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -569,8 +574,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                EnterModalHandler enterModalHandler = this.pEnterModalHandler;
                 this.pEnterModalHandler = (EnterModalHandler) Delegate.Remove(this.pEnterModalHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pEnterModalHandler != enterModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -583,8 +589,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
                 this.pLeaveModalHandler = (LeaveModalHandler) Delegate.Remove(this.pLeaveModalHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pLeaveModalHandler != leaveModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -631,7 +638,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         /// <summary>
         /// Mirror of Advise. Only a removal that finds a live cookie with the count at exactly 1
         /// looks up the connection point, unregisters the sink and zeroes the cookie; every call
-        /// then lowers the count. Continuing the trace, count 2 drops to 1 with the sink still
+        /// then lowers a count above 0. Continuing the trace, count 2 drops to 1 with the sink still
         /// connected, and the next removal disconnects it, ending at cookie 0 and count 0.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -650,7 +657,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                     Marshal.ReleaseComObject(ppCP);
                     iCookie = 0;
                 }
-                iRefCount--;
+                if (iRefCount > 0) iRefCount--;
             }
             finally
             {

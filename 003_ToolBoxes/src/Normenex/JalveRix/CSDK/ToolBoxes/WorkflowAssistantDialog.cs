@@ -41,7 +41,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         /// <summary>
         /// Number of subscriptions currently sharing the ICmnVisualUIHelperCallback connection,
         /// summed over all five message, help, tooltip and modal events. Unadvise disconnects only
-        /// when this is exactly 1 on entry, then decrements it on every call.
+        /// when this is exactly 1 on entry, then decrements it on every call that finds it above 0.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never), DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal int iCookieICmnVisualUIHelperCallbackRefCount;
@@ -1077,13 +1077,14 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                 this.pSetMessageStringHandler = (SetMessageStringHandler)System.Delegate.Combine((System.Delegate)this.pSetMessageStringHandler, (System.Delegate)value);
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
-            // Unadvise runs on every removal, whether or not value was actually subscribed, so
-            // adds and removes need to be paired for the shared count to stay in step with the
-            // real subscriptions.
+            // Unadvise runs only when value was actually subscribed and is taken out, so removing
+            // a handler that was never added leaves the shared count in step with the real
+            // subscriptions.
             remove
             {
+                SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
                 this.pSetMessageStringHandler = (SetMessageStringHandler)System.Delegate.Remove((System.Delegate)this.pSetMessageStringHandler, (System.Delegate)value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetMessageStringHandler != setMessageStringHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -1101,8 +1102,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetHelpHandler setHelpHandler = this.pSetHelpHandler;
                 this.pSetHelpHandler = (SetHelpHandler)System.Delegate.Remove((System.Delegate)this.pSetHelpHandler, (System.Delegate)value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetHelpHandler != setHelpHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -1119,8 +1121,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
                 this.pSetToolTipHandler = (SetToolTipHandler)System.Delegate.Remove((System.Delegate)this.pSetToolTipHandler, (System.Delegate)value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetToolTipHandler != setToolTipHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -1137,8 +1140,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                EnterModalHandler enterModalHandler = this.pEnterModalHandler;
                 this.pEnterModalHandler = (EnterModalHandler)System.Delegate.Remove((System.Delegate)this.pEnterModalHandler, (System.Delegate)value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pEnterModalHandler != enterModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -1155,8 +1159,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
                 this.pLeaveModalHandler = (LeaveModalHandler)System.Delegate.Remove((System.Delegate)this.pLeaveModalHandler, (System.Delegate)value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pLeaveModalHandler != leaveModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -1173,8 +1178,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                GetResourcesHandler getResourcesHandler = this.pGetResourcesHandler;
                 this.pGetResourcesHandler = (GetResourcesHandler)System.Delegate.Remove((System.Delegate)this.pGetResourcesHandler, (System.Delegate)value);
-                this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
+                if (this.pGetResourcesHandler != getResourcesHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
 
@@ -1191,8 +1197,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                ResourceCreatedHandler resourceCreatedHandler = this.pResourceCreatedHandler;
                 this.pResourceCreatedHandler = (ResourceCreatedHandler)System.Delegate.Remove((System.Delegate)this.pResourceCreatedHandler, (System.Delegate)value);
-                this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
+                if (this.pResourceCreatedHandler != resourceCreatedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
 
@@ -1209,8 +1216,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                ResourceChangedHandler resourceChangedHandler = this.pResourceChangedHandler;
                 this.pResourceChangedHandler = (ResourceChangedHandler)System.Delegate.Remove((System.Delegate)this.pResourceChangedHandler, (System.Delegate)value);
-                this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
+                if (this.pResourceChangedHandler != resourceChangedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
 
@@ -1227,8 +1235,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                ResourceSelectionChangedHandler resourceSelectionChangedHandler = this.pResourceSelectionChangedHandler;
                 this.pResourceSelectionChangedHandler = (ResourceSelectionChangedHandler)System.Delegate.Remove((System.Delegate)this.pResourceSelectionChangedHandler, (System.Delegate)value);
-                this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
+                if (this.pResourceSelectionChangedHandler != resourceSelectionChangedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
 
@@ -1480,7 +1489,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 
         /// <summary>
         /// Disconnects only when the cookie is set and exactly one subscription remains, then
-        /// decrements the count on every call. Example: with a count of 2, the first call just
+        /// decrements a count above 0 on every call. Example: with a count of 2, the first call just
         /// drops it to 1; the second finds 1, unadvises, zeroes the cookie and leaves 0.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -1506,8 +1515,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                 }
 
                 // Runs whether or not a disconnect happened, so the count falls by one on each
-                // call.
-                iRefCount--;
+                // call that finds it above 0.
+                if (iRefCount > 0) iRefCount--;
             }
             finally
             {

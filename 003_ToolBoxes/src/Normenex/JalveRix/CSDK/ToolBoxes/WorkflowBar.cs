@@ -360,8 +360,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                AddingCommandHandler addingCommandHandler = this.pAddingCommandHandler;
                 this.pAddingCommandHandler = (AddingCommandHandler) Delegate.Remove(this.pAddingCommandHandler, value);
-                this.Unadvise(typeof(IWorkflowBarEvents), ref this.iCookieIWorkflowBarEvents, ref this.iCookieIWorkflowBarEventsRefCount);
+                if (this.pAddingCommandHandler != addingCommandHandler) this.Unadvise(typeof(IWorkflowBarEvents), ref this.iCookieIWorkflowBarEvents, ref this.iCookieIWorkflowBarEventsRefCount);
             }
         }
 
@@ -378,8 +379,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                AdviseSizeHandler adviseSizeHandler = this.pAdviseSizeHandler;
                 this.pAdviseSizeHandler = (AdviseSizeHandler) Delegate.Remove(this.pAdviseSizeHandler, value);
-                this.Unadvise(typeof(IWorkflowBarEvents), ref this.iCookieIWorkflowBarEvents, ref this.iCookieIWorkflowBarEventsRefCount);
+                if (this.pAdviseSizeHandler != adviseSizeHandler) this.Unadvise(typeof(IWorkflowBarEvents), ref this.iCookieIWorkflowBarEvents, ref this.iCookieIWorkflowBarEventsRefCount);
             }
         }
 
@@ -396,8 +398,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                CloseApplicationHandler closeApplicationHandler = this.pCloseApplicationHandler;
                 this.pCloseApplicationHandler = (CloseApplicationHandler) Delegate.Remove(this.pCloseApplicationHandler, value);
-                this.Unadvise(typeof(IApplicationCloser), ref this.iCookieIApplicationCloser, ref this.iCookieIApplicationCloserRefCount);
+                if (this.pCloseApplicationHandler != closeApplicationHandler) this.Unadvise(typeof(IApplicationCloser), ref this.iCookieIApplicationCloser, ref this.iCookieIApplicationCloserRefCount);
             }
         }
 
@@ -414,8 +417,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                CloseDocumentHandler closeDocumentHandler = this.pCloseDocumentHandler;
                 this.pCloseDocumentHandler = (CloseDocumentHandler) Delegate.Remove(this.pCloseDocumentHandler, value);
-                this.Unadvise(typeof(IDocumentCloser), ref this.iCookieIDocumentCloser, ref this.iCookieIDocumentCloserRefCount);
+                if (this.pCloseDocumentHandler != closeDocumentHandler) this.Unadvise(typeof(IDocumentCloser), ref this.iCookieIDocumentCloser, ref this.iCookieIDocumentCloserRefCount);
             }
         }
 
@@ -432,8 +436,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                CloseMachineHandler closeMachineHandler = this.pCloseMachineHandler;
                 this.pCloseMachineHandler = (CloseMachineHandler) Delegate.Remove(this.pCloseMachineHandler, value);
-                this.Unadvise(typeof(IMachineCloser), ref this.iCookieIMachineCloser, ref this.iCookieIMachineCloserRefCount);
+                if (this.pCloseMachineHandler != closeMachineHandler) this.Unadvise(typeof(IMachineCloser), ref this.iCookieIMachineCloser, ref this.iCookieIMachineCloserRefCount);
             }
         }
 
@@ -450,8 +455,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                CommandSelectedHandler commandSelectedHandler = this.pCommandSelectedHandler;
                 this.pCommandSelectedHandler = (CommandSelectedHandler) Delegate.Remove(this.pCommandSelectedHandler, value);
-                this.Unadvise(typeof(IWorkflowBarEvents), ref this.iCookieIWorkflowBarEvents, ref this.iCookieIWorkflowBarEventsRefCount);
+                if (this.pCommandSelectedHandler != commandSelectedHandler) this.Unadvise(typeof(IWorkflowBarEvents), ref this.iCookieIWorkflowBarEvents, ref this.iCookieIWorkflowBarEventsRefCount);
             }
         }
 
@@ -468,8 +474,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                CreateDocumentHandler createDocumentHandler = this.pCreateDocumentHandler;
                 this.pCreateDocumentHandler = (CreateDocumentHandler) Delegate.Remove(this.pCreateDocumentHandler, value);
-                this.Unadvise(typeof(IDocumentCreator), ref this.iCookieIDocumentCreator, ref this.iCookieIDocumentCreatorRefCount);
+                if (this.pCreateDocumentHandler != createDocumentHandler) this.Unadvise(typeof(IDocumentCreator), ref this.iCookieIDocumentCreator, ref this.iCookieIDocumentCreatorRefCount);
             }
         }
 
@@ -485,8 +492,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                CreateScannerHandler createScannerHandler = this.pCreateScannerHandler;
                 this.pCreateScannerHandler = (CreateScannerHandler) Delegate.Remove(this.pCreateScannerHandler, value);
-                this.Unadvise(typeof(IScannerCreator), ref this.iCookieIScannerCreator, ref this.iCookieIScannerCreatorRefCount);
+                if (this.pCreateScannerHandler != createScannerHandler) this.Unadvise(typeof(IScannerCreator), ref this.iCookieIScannerCreator, ref this.iCookieIScannerCreatorRefCount);
             }
         }
 
@@ -503,8 +511,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                CreateWorkflowHandler createWorkflowHandler = this.pCreateWorkflowHandler;
                 this.pCreateWorkflowHandler = (CreateWorkflowHandler) Delegate.Remove(this.pCreateWorkflowHandler, value);
-                this.Unadvise(typeof(IWorkflowCreator), ref this.iCookieIWorkflowCreator, ref this.iCookieIWorkflowCreatorRefCount);
+                if (this.pCreateWorkflowHandler != createWorkflowHandler) this.Unadvise(typeof(IWorkflowCreator), ref this.iCookieIWorkflowCreator, ref this.iCookieIWorkflowCreatorRefCount);
             }
         }
 
@@ -522,8 +531,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                EnterModalHandler enterModalHandler = this.pEnterModalHandler;
                 this.pEnterModalHandler = (EnterModalHandler) Delegate.Remove(this.pEnterModalHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pEnterModalHandler != enterModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -653,8 +663,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                GetResourcesHandler getResourcesHandler = this.pGetResourcesHandler;
                 this.pGetResourcesHandler = (GetResourcesHandler) Delegate.Remove(this.pGetResourcesHandler, value);
-                this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
+                if (this.pGetResourcesHandler != getResourcesHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
 
@@ -671,8 +682,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                ImportWorkflowHandler importWorkflowHandler = this.pImportWorkflowHandler;
                 this.pImportWorkflowHandler = (ImportWorkflowHandler) Delegate.Remove(this.pImportWorkflowHandler, value);
-                this.Unadvise(typeof(IWorkflowImporter), ref this.iCookieIWorkflowImporter, ref this.iCookieIWorkflowImporterRefCount);
+                if (this.pImportWorkflowHandler != importWorkflowHandler) this.Unadvise(typeof(IWorkflowImporter), ref this.iCookieIWorkflowImporter, ref this.iCookieIWorkflowImporterRefCount);
             }
         }
 
@@ -689,8 +701,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
                 this.pLeaveModalHandler = (LeaveModalHandler) Delegate.Remove(this.pLeaveModalHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pLeaveModalHandler != leaveModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -707,8 +720,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                ModifyWorkflowHandler modifyWorkflowHandler = this.pModifyWorkflowHandler;
                 this.pModifyWorkflowHandler = (ModifyWorkflowHandler) Delegate.Remove(this.pModifyWorkflowHandler, value);
-                this.Unadvise(typeof(IWorkflowModifier), ref this.iCookieIWorkflowModifier, ref this.iCookieIWorkflowModifierRefCount);
+                if (this.pModifyWorkflowHandler != modifyWorkflowHandler) this.Unadvise(typeof(IWorkflowModifier), ref this.iCookieIWorkflowModifier, ref this.iCookieIWorkflowModifierRefCount);
             }
         }
 
@@ -724,8 +738,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                ResourceChangedHandler resourceChangedHandler = this.pResourceChangedHandler;
                 this.pResourceChangedHandler = (ResourceChangedHandler) Delegate.Remove(this.pResourceChangedHandler, value);
-                this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
+                if (this.pResourceChangedHandler != resourceChangedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
 
@@ -741,8 +756,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                ResourceCreatedHandler resourceCreatedHandler = this.pResourceCreatedHandler;
                 this.pResourceCreatedHandler = (ResourceCreatedHandler) Delegate.Remove(this.pResourceCreatedHandler, value);
-                this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
+                if (this.pResourceCreatedHandler != resourceCreatedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
 
@@ -811,8 +827,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                ResourceSelectionChangedHandler resourceSelectionChangedHandler = this.pResourceSelectionChangedHandler;
                 this.pResourceSelectionChangedHandler = (ResourceSelectionChangedHandler) Delegate.Remove(this.pResourceSelectionChangedHandler, value);
-                this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
+                if (this.pResourceSelectionChangedHandler != resourceSelectionChangedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
 
@@ -857,8 +874,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetHelpHandler setHelpHandler = this.pSetHelpHandler;
                 this.pSetHelpHandler = (SetHelpHandler) Delegate.Remove(this.pSetHelpHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetHelpHandler != setHelpHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -888,8 +906,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
                 this.pSetMessageStringHandler = (SetMessageStringHandler) Delegate.Remove(this.pSetMessageStringHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetMessageStringHandler != setMessageStringHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -906,8 +925,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
                 this.pSetToolTipHandler = (SetToolTipHandler) Delegate.Remove(this.pSetToolTipHandler, value);
-                this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
+                if (this.pSetToolTipHandler != setToolTipHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
 
@@ -924,8 +944,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             }
             remove
             {
+                StartingWorkflowHandler startingWorkflowHandler = this.pStartingWorkflowHandler;
                 this.pStartingWorkflowHandler = (StartingWorkflowHandler) Delegate.Remove(this.pStartingWorkflowHandler, value);
-                this.Unadvise(typeof(IWorkflowBarEvents), ref this.iCookieIWorkflowBarEvents, ref this.iCookieIWorkflowBarEventsRefCount);
+                if (this.pStartingWorkflowHandler != startingWorkflowHandler) this.Unadvise(typeof(IWorkflowBarEvents), ref this.iCookieIWorkflowBarEvents, ref this.iCookieIWorkflowBarEventsRefCount);
             }
         }
 
@@ -1168,9 +1189,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                     // Resetting the cookie makes the next Advise reconnect rather than just count.
                     iCookie = 0;
                 }
-                // The decrement runs on every call, including the one that disconnects, which
-                // takes the count from 1 to 0.
-                iRefCount--;
+                // The decrement runs on every call that finds a count above 0, including the one
+                // that disconnects, which takes the count from 1 to 0.
+                if (iRefCount > 0) iRefCount--;
             }
             finally
             {
