@@ -482,8 +482,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         /// <summary>
         /// Each add first combines the handler into the delegate field and then calls Advise, so
         /// the field already holds the handler when the sink connects. Each remove drops the
-        /// handler and, if it was there, calls Unadvise. This event and OnDisplayString share one connection and
-        /// one counter.
+        /// handler and, if it was there, calls Unadvise. This event and OnDisplayString share one
+        /// connection and one counter.
         /// </summary>
         public event SetSeverityHandler OnSetSeverity
         {
