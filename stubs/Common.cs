@@ -2,7 +2,7 @@
  * Stand-in declarations for the shared part of the imaging SDK's type library, which can't be had
  * here: the UI helper every control answers, its callback, the resource interfaces and the workflow
  * bar's creator, closer, importer and modifier callbacks. Only the members the wrappers in
- * 003_ToolBoxes call or implement are declared. Callback interfaces list the Fire methods their sink
+ * ToolBoxes call or implement are declared. Callback interfaces list the Fire methods their sink
  * classes implement, so a control (or the stand-in control) raises events through them.
  */
 using System;

@@ -1,7 +1,7 @@
 /*
  * Stand-in declarations for the imaging SDK's toolbox type library, which can't be had here: the
  * interface each ActiveX control answers, its event interface and the enums they use. Only the
- * members the wrappers in 003_ToolBoxes call or implement are declared, with the types those calls
+ * members the wrappers in ToolBoxes call or implement are declared, with the types those calls
  * need; OLE colours are uint, as AxHost's colour helpers take them. Event interfaces list the Fire
  * methods their sink classes implement, so a control (or the stand-in control) raises events
  * through them. The language picker's types stand in the two namespaces that LanguageView imports.

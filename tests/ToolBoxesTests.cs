@@ -6,8 +6,8 @@ using Normenex.JalveRix.CSDK.ToolBoxes;
 using Xunit;
 
 /// <summary>
-/// The 003 wrappers run against the stand-in OCX placed where GetOcx() finds it. WinForms controls
-/// need an X display, so these tests run under xvfb-run.
+/// The ToolBoxes wrappers run against the stand-in OCX placed where GetOcx() finds it. WinForms
+/// controls need an X display, so these tests run under xvfb-run.
 /// </summary>
 public class ToolBoxesTests
 {
