@@ -131,7 +131,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 base("B069E5C1-7290-4DFC-A5F2-7EBC581798CC") {
             // Success flag for the constructor body; it stays false if any allocation below
             // throws.
-            bool bFlag1 = false;
+            bool success = false;
             try {
                 this.iCookieICharacterBarEvents = 0;
                 this.iCookieICharacterBarEventsRefCount = 0;
@@ -143,12 +143,12 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
                 this.pICmnVisualUIHelperCallbackClass = new CharacterBar.ICmnVisualUIHelperCallbackClass(this);
                 // Set only after both sinks exist, which tells the finally block that construction
                 // completed.
-                bFlag1 = true;
+                success = true;
             }
             finally {
                 // On a partial construction the control disposes itself before the exception
                 // leaves the constructor, so a half-built AxHost does not linger unreleased.
-                if ((bFlag1 == false)) {
+                if ((success == false)) {
                     this.Dispose(true);
                 }
             }
@@ -795,24 +795,22 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
         /// </summary>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         protected override object CreateInstanceCore(System.Guid clsid) {
-            CActivationContext ctx = default(CActivationContext);
             object r;
             // The context is constructed before the try, so a failure in its constructor leaves
             // nothing for the finally block to dispose.
-            CActivationContext ctx1 = new CActivationContext();
-            bool bFlag1 = false;
+            CActivationContext ctx = new CActivationContext();
+            bool created = false;
             try {
-                ctx = ctx1;
                 // The clsid here is the Guid the base class parsed from the string given in the
                 // constructor.
                 r = base.CreateInstanceCore(clsid);
-                bFlag1 = true;
+                created = true;
             }
             finally {
                 // On the failure path the context is disposed here and the exception continues to
                 // the caller; on success it is disposed by the statement after the finally
                 // instead, so each path disposes it once.
-                if ((bFlag1 == false)) {
+                if ((created == false)) {
                     ((System.IDisposable)(ctx)).Dispose();
                 }
             }

@@ -80,7 +80,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 
 			// Records whether setup finished; if any step throws, the finally block disposes the
 			// AxHost before the exception continues to the caller.
-			bool b = false;
+			bool success = false;
 			try
 			{
 				this.iCookieIConverterViewEvents = 0;
@@ -91,11 +91,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				this.iCookieICmnVisualUIHelperCallbackRefCount = 0;
 				this.pICmnVisualUIHelperCallbackClass = new ICmnVisualUIHelperCallbackClass(this);
 
-				b = true;
+				success = true;
 			}
 			finally
 			{
-				if (false == b)
+				if (false == success)
 				{
 					base.Dispose(true);
 				}

@@ -87,9 +87,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 
 		public DetailView() : base("5F03E4DD-584D-4E84-815D-583F3C4E5218")
 		{
-			// The flag stays false if creating either sink throws, so the finally block disposes
-			// the half-built control before the exception propagates.
-			bool flag = false;
+			// The success flag stays false if creating either sink throws, so the finally block
+			// disposes the half-built control before the exception propagates.
+			bool success = false;
 			try
 			{
 				// Cookies start at zero so that the first Advise call knows it must create a
@@ -100,12 +100,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				this.iCookieICmnVisualUIHelperCallback = 0;
 				this.iCookieICmnVisualUIHelperCallbackRefCount = 0;
 				this.pICmnVisualUIHelperCallbackClass = new DetailView.ICmnVisualUIHelperCallbackClass(this);
-				flag = true;
+				success = true;
 			}
 			finally
 			{
-				bool flag1 = !flag;
-				if (flag1)
+				if (!success)
 				{
 					this.Dispose(true);
 				}
@@ -466,8 +465,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		{
 			add
 			{
-				DetailView.RemovePagesHandler removePagesHandler = this.pRemovePagesHandler;
-				this.pRemovePagesHandler = (DetailView.RemovePagesHandler)Delegate.Combine(removePagesHandler, value);
+				this.pRemovePagesHandler = (DetailView.RemovePagesHandler)Delegate.Combine(this.pRemovePagesHandler, value);
 				// Advise runs even when the same delegate is added twice, so every add must be
 				// matched by a remove before the connection closes.
 				this.Advise(typeof(IDetailViewEvents), ref this.iCookieIDetailViewEvents, ref this.iCookieIDetailViewEventsRefCount, this.pIDetailViewEventsClass);
@@ -485,8 +483,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		{
 			add
 			{
-				DetailView.SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
-				this.pSetMessageStringHandler = (DetailView.SetMessageStringHandler)Delegate.Combine(setMessageStringHandler, value);
+				this.pSetMessageStringHandler = (DetailView.SetMessageStringHandler)Delegate.Combine(this.pSetMessageStringHandler, value);
 				// All five callback events pass the same cookie and count, so removing one of them
 				// leaves the connection open while others remain subscribed.
 				this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
@@ -503,8 +500,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		{
 			add
 			{
-				DetailView.SetHelpHandler setHelpHandler = this.pSetHelpHandler;
-				this.pSetHelpHandler = (DetailView.SetHelpHandler)Delegate.Combine(setHelpHandler, value);
+				this.pSetHelpHandler = (DetailView.SetHelpHandler)Delegate.Combine(this.pSetHelpHandler, value);
 				this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
 			}
 			remove
@@ -519,8 +515,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		{
 			add
 			{
-				DetailView.SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
-				this.pSetToolTipHandler = (DetailView.SetToolTipHandler)Delegate.Combine(setToolTipHandler, value);
+				this.pSetToolTipHandler = (DetailView.SetToolTipHandler)Delegate.Combine(this.pSetToolTipHandler, value);
 				this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
 			}
 			remove
@@ -535,8 +530,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		{
 			add
 			{
-				DetailView.EnterModalHandler enterModalHandler = this.pEnterModalHandler;
-				this.pEnterModalHandler = (DetailView.EnterModalHandler)Delegate.Combine(enterModalHandler, value);
+				this.pEnterModalHandler = (DetailView.EnterModalHandler)Delegate.Combine(this.pEnterModalHandler, value);
 				this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
 			}
 			remove
@@ -551,8 +545,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		{
 			add
 			{
-				DetailView.LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
-				this.pLeaveModalHandler = (DetailView.LeaveModalHandler)Delegate.Combine(leaveModalHandler, value);
+				this.pLeaveModalHandler = (DetailView.LeaveModalHandler)Delegate.Combine(this.pLeaveModalHandler, value);
 				this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
 			}
 			remove
@@ -570,14 +563,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		internal void Advise(Type type, ref int iCookie, ref int iRefCount, object pEvents)
 		{
-			bool flag = false;
+			bool lockTaken = false;
 			try
 			{
-				Monitor.Enter(this, ref flag);
+				Monitor.Enter(this, ref lockTaken);
 				// A zero cookie means no connection yet: the method looks up the connection point
 				// by the interface GUID and connects the sink.
-				bool flag1 = iCookie == 0;
-				if (flag1)
+				if (iCookie == 0)
 				{
 					IConnectionPointContainer ocx = (IConnectionPointContainer)this.GetOcx();
 					IConnectionPoint connectionPoint;
@@ -589,8 +581,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 					Marshal.ReleaseComObject(connectionPoint);
 					// The count rises only when the control returned a non-zero cookie, so a
 					// failed connection is not counted.
-					bool flag3 = iCookie != 0;
-					if (flag3)
+					if (iCookie != 0)
 					{
 						iRefCount++;
 					}
@@ -603,8 +594,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			finally
 			{
-				bool flag4 = flag;
-				if (flag4)
+				if (lockTaken)
 				{
 					Monitor.Exit(this);
 				}
@@ -619,15 +609,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		internal void Unadvise(Type type, ref int iCookie, ref int iRefCount)
 		{
-			bool flag = false;
+			bool lockTaken = false;
 			try
 			{
-				Monitor.Enter(this, ref flag);
-				bool flag1 = iCookie != 0;
-				if (flag1)
+				Monitor.Enter(this, ref lockTaken);
+				if (iCookie != 0)
 				{
-					bool flag2 = iRefCount == 1;
-					if (flag2)
+					if (iRefCount == 1)
 					{
 						IConnectionPointContainer ocx = (IConnectionPointContainer)this.GetOcx();
 						IConnectionPoint connectionPoint;
@@ -645,8 +633,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			}
 			finally
 			{
-				bool flag4 = flag;
-				if (flag4)
+				if (lockTaken)
 				{
 					Monitor.Exit(this);
 				}
@@ -660,22 +647,19 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected override object CreateInstanceCore(Guid clsid)
 		{
-			CActivationContext cActivationContext = null;
+			CActivationContext cActivationContext = new CActivationContext();
 			object result = null;
-			CActivationContext cActivationContext1 = new CActivationContext();
-			bool flag = false;
+			bool created = false;
 			try
 			{
 				// The context is disposed exactly once either way: in the finally block if
 				// creation throws, or after the block if it succeeds.
-				cActivationContext = cActivationContext1;
 				result = base.CreateInstanceCore(clsid);
-				flag = true;
+				created = true;
 			}
 			finally
 			{
-				bool flag1 = !flag;
-				if (flag1)
+				if (!created)
 				{
 					((IDisposable)cActivationContext).Dispose();
 				}
@@ -725,8 +709,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				{
 					// With no subscriber, the sink still releases the COM reference to the
 					// document it was handed, as long as one was passed.
-					bool flag1 = this.pParent.pRemovePagesHandler != null;
-					if (flag1)
+					if (this.pParent.pRemovePagesHandler != null)
 					{
 						// Cancel is passed by reference, so a value a handler sets goes back to
 						// the control through this sink's parameter.
@@ -734,8 +717,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 					}
 					else
 					{
-						bool flag2 = Document != null;
-						if (flag2)
+						if (Document != null)
 						{
 							Marshal.ReleaseComObject(Document);
 						}
@@ -767,8 +749,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				// control that raised the callback.
 				try
 				{
-					bool flag1 = this.pParent.pSetMessageStringHandler != null;
-					if (flag1)
+					if (this.pParent.pSetMessageStringHandler != null)
 					{
 						this.pParent.pSetMessageStringHandler(MessageString);
 					}
@@ -782,8 +763,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				try
 				{
-					bool flag1 = this.pParent.pSetHelpHandler != null;
-					if (flag1)
+					if (this.pParent.pSetHelpHandler != null)
 					{
 						this.pParent.pSetHelpHandler(ID);
 					}
@@ -797,8 +777,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				try
 				{
-					bool flag1 = this.pParent.pSetToolTipHandler != null;
-					if (flag1)
+					if (this.pParent.pSetToolTipHandler != null)
 					{
 						// A handler can replace the ToolTip string. The new text goes back to the
 						// control through the ref parameter.
@@ -814,8 +793,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				try
 				{
-					bool flag1 = this.pParent.pEnterModalHandler != null;
-					if (flag1)
+					if (this.pParent.pEnterModalHandler != null)
 					{
 						// A handler can change Cancel, and the control receives the updated value
 						// when this method returns.
@@ -831,8 +809,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				try
 				{
-					bool flag1 = this.pParent.pLeaveModalHandler != null;
-					if (flag1)
+					if (this.pParent.pLeaveModalHandler != null)
 					{
 						this.pParent.pLeaveModalHandler();
 					}

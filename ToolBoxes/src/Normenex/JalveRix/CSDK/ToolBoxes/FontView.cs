@@ -320,9 +320,9 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		public FontView()
 			: base("ED66C332-5CDA-442B-B174-CFFB1C8B739B")
 		{
-			// The flag becomes true only after every field is initialised, so an exception partway
-			// through disposes the base host instead of leaving it half-built.
-			bool flag = false;
+			// The success flag becomes true only after every field is initialised, so an exception
+			// partway through disposes the base host instead of leaving it half-built.
+			bool success = false;
 			try
 			{
 				iCookieIFontViewEvents = 0;
@@ -331,11 +331,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				iCookieICmnVisualUIHelperCallback = 0;
 				iCookieICmnVisualUIHelperCallbackRefCount = 0;
 				pICmnVisualUIHelperCallbackClass = new ICmnVisualUIHelperCallbackClass(this);
-				flag = true;
+				success = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!success)
 				{
 					base.Dispose(true);
 				}
@@ -634,8 +634,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 					IConnectionPoint ppCP;
 					// The interface type's GUID selects which connection point of the native
 					// control to use.
-					Guid gUID = type.GUID;
-					connectionPointContainer.FindConnectionPoint(ref gUID, out ppCP);
+					Guid guid = type.GUID;
+					connectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
 					ppCP.Advise(pEvents, out iCookie);
 					// Only the cookie is needed afterwards, so the connection point wrapper is
 					// released immediately.
@@ -672,8 +672,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 				{
 					IConnectionPointContainer connectionPointContainer = (IConnectionPointContainer)GetOcx();
 					IConnectionPoint ppCP;
-					Guid gUID = type.GUID;
-					connectionPointContainer.FindConnectionPoint(ref gUID, out ppCP);
+					Guid guid = type.GUID;
+					connectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
 					ppCP.Unadvise(iCookie);
 					Marshal.ReleaseComObject(ppCP);
 					// Resetting the cookie to zero lets the next Advise reconnect from scratch.

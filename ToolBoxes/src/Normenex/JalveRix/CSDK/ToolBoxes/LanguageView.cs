@@ -697,8 +697,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             using (new CActivationContext())
             {
-                object ret = base.CreateInstanceCore(clsid);
-                return ret;
+                return base.CreateInstanceCore(clsid);
             }
         }
 
@@ -709,7 +708,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected override void WndProc(ref Message m) {
             switch(m.Msg) {
-                case 0x002c:	// WM_SETFONT
+                case 0x002c:	// WM_MEASUREITEM
                 case 0x004e:	// WM_NOTIFY
                     DefWndProc(ref m);
                     return;

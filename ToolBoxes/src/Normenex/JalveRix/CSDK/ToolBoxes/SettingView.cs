@@ -564,8 +564,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 					System.Runtime.InteropServices.Marshal.ReleaseComObject(cp);
 					iCookie = 0;
 				}
-				// The decrement happens on every call, including the one that disconnects, which
-				// brings the count to 0.
+				// The decrement happens on every call that finds a count above 0, including the one
+				// that disconnects, which brings the count to 0.
 				if (iRefCount > 0) iRefCount--;
 			}
 			finally

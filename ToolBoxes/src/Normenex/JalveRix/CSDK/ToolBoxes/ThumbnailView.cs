@@ -65,7 +65,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
 
         public ThumbnailView() : 
                 base("8C8C9880-3063-4A2E-B723-F88DC7DF5F8A") {
-            bool dummy = false;
+            bool success = false;
             try {
                 iCookieIThumbnailViewEvents = 0;
                 iCookieIThumbnailViewEventsRefCount = 0;
@@ -73,10 +73,10 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
                 iCookieICmnVisualUIHelperCallback = 0;
                 iCookieICmnVisualUIHelperCallbackRefCount = 0;
                 pICmnVisualUIHelperCallbackClass = new ICmnVisualUIHelperCallbackClass(this);
-                dummy = true;
+                success = true;
             }
             finally {
-                if ((dummy == false)) {
+                if ((success == false)) {
                     base.Dispose(true);
                 }
             }
@@ -654,18 +654,16 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes{
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected override object CreateInstanceCore(System.Guid clsid)
         {
-            CActivationContext ac = default(CActivationContext);
             object ret;
             CActivationContext actCtx = new CActivationContext();
-            bool doDispose = false;
+            bool created = false;
             try{
-                ac = actCtx;
                 ret = base.CreateInstanceCore(clsid);
-                doDispose = true;
+                created = true;
             }finally{
-                if (!doDispose) ((IDisposable)ac).Dispose();
+                if (!created) ((IDisposable)actCtx).Dispose();
             }
-            ((IDisposable)ac).Dispose();
+            ((IDisposable)actCtx).Dispose();
             return ret;
         }
 

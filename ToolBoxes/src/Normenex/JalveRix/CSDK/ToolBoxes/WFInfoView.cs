@@ -87,12 +87,12 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         /// <summary>
         /// AxHost uses the string passed to the base constructor as the class identifier when it
         /// later creates the native control in CreateInstanceCore. If building either sink throws,
-        /// flag stays false, and the finally block disposes the half-built control before the
+        /// success stays false, and the finally block disposes the half-built control before the
         /// exception propagates.
         /// </summary>
         public WFInfoView() : base("7DD67B10-F317-4DE9-90BB-35B0F639E421")
         {
-            bool flag = false;
+            bool success = false;
             try
             {
                 // Zero cookies and counts are the state Advise reads as not yet connected.
@@ -104,11 +104,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                 this.iCookieICmnVisualUIHelperCallback = 0;
                 this.iCookieICmnVisualUIHelperCallbackRefCount = 0;
                 this.pICmnVisualUIHelperCallbackClass = new ICmnVisualUIHelperCallbackClass(this);
-                flag = true;
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     this.Dispose(true);
                 }
@@ -613,8 +613,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                 {
                     IConnectionPointContainer ocx = (IConnectionPointContainer) this.GetOcx();
                     IConnectionPoint ppCP;
-                    Guid gUID = type.GUID;
-                    ocx.FindConnectionPoint(ref gUID, out ppCP);
+                    Guid guid = type.GUID;
+                    ocx.FindConnectionPoint(ref guid, out ppCP);
                     ppCP.Advise(pEvents, out iCookie);
                     // The connection point reference is released right after use. The cookie alone
                     // is kept, and Unadvise looks the point up again.
@@ -651,8 +651,8 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                 {
                     IConnectionPointContainer ocx = (IConnectionPointContainer) this.GetOcx();
                     IConnectionPoint ppCP;
-                    Guid gUID = type.GUID;
-                    ocx.FindConnectionPoint(ref gUID, out ppCP);
+                    Guid guid = type.GUID;
+                    ocx.FindConnectionPoint(ref guid, out ppCP);
                     ppCP.Unadvise(iCookie);
                     Marshal.ReleaseComObject(ppCP);
                     iCookie = 0;
@@ -674,22 +674,22 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         protected override object CreateInstanceCore(Guid clsid)
         {
             CActivationContext context = new CActivationContext();
-            object obj2 = null;
-            bool flag = false;
+            object instance = null;
+            bool created = false;
             try
             {
-                obj2 = base.CreateInstanceCore(clsid);
-                flag = true;
+                instance = base.CreateInstanceCore(clsid);
+                created = true;
             }
             finally
             {
-                if (!flag)
+                if (!created)
                 {
                     ((IDisposable) context).Dispose();
                 }
             }
             ((IDisposable) context).Dispose();
-            return obj2;
+            return instance;
         }
 
         /// <summary>

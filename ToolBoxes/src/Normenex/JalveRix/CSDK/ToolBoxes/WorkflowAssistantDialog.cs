@@ -195,10 +195,10 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         public WorkflowAssistantDialog()
         : base("13A0385D-DA37-4811-873C-6A3F90F835AA")
         {
-            // The flag becomes true only after every field is set. If any step throws, the finally
-            // block sees false and disposes the base AxHost before the exception leaves the
+            // The success flag becomes true only after every field is set. If any step throws, the
+            // finally block sees false and disposes the base AxHost before the exception leaves the
             // constructor.
-            bool flag = false;
+            bool success = false;
             try
             {
                 // Zero cookies and counts are the starting state that Advise relies on to know it
@@ -211,11 +211,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                 this.iCookieIResourceProvider = 0;
                 this.iCookieIResourceProviderRefCount = 0;
                 this.pIResourceProviderClass = new IResourceProviderClass(this);
-                flag = true;
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     base.Dispose(true);
                 }
@@ -1531,25 +1531,21 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected override object CreateInstanceCore(Guid clsid)
         {
-            CActivationContext cActivationContext = null;
             object result;
             // Constructed before the try, so if its constructor throws, nothing has to be disposed
             // and base creation never starts.
-            CActivationContext newActivationContext = new CActivationContext();
-            bool flag = false;
+            CActivationContext cActivationContext = new CActivationContext();
+            bool created = false;
             try
             {
-                // Assigned inside the try so the finally block can dispose it if base creation
-                // throws.
-                cActivationContext = newActivationContext;
                 result = base.CreateInstanceCore(clsid);
-                flag = true;
+                created = true;
             }
             finally
             {
-                // The flag ensures exactly one Dispose per path: the finally block handles the
-                // throwing path, and the line after it handles success.
-                if (!flag)
+                // The created flag ensures exactly one Dispose per path: the finally block handles
+                // the throwing path, and the line after it handles success.
+                if (!created)
                 {
                     ((System.IDisposable)cActivationContext).Dispose();
                 }

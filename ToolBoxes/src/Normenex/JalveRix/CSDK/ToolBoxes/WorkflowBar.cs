@@ -199,9 +199,10 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         /// </summary>
         public WorkflowBar() : base("10E58796-21A7-45C6-A14C-2843FF47706F")
         {
-            // The flag becomes true only after every assignment in the try has completed. The
-            // finally uses it to dispose the partly built control if any sink constructor throws.
-            bool flag = false;
+            // The success flag becomes true only after every assignment in the try has completed.
+            // The finally uses it to dispose the partly built control if any sink constructor
+            // throws.
+            bool success = false;
             try
             {
                 // Cookies and counts start at zero, which Advise reads as not connected. Integer
@@ -242,11 +243,11 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                 this.pICmnVisualUIHelperCallbackClass = new ICmnVisualUIHelperCallbackClass(this);
                 // This is reached only when every sink exists, so the finally below leaves the
                 // control alone.
-                flag = true;
+                success = true;
             }
             finally
             {
-                if (!flag)
+                if (!success)
                 {
                     // Dispose(true) releases what AxHost has set up so far. The finally does not
                     // catch, so the original exception still leaves the constructor after this
@@ -1139,30 +1140,26 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected override object CreateInstanceCore(Guid clsid)
         {
-            CActivationContext localObj = null;
-            object obj2;
+            object instance;
             CActivationContext activationContext = new CActivationContext();
-            bool flag = false;
+            bool created = false;
             try
             {
-                // localObj is the reference both disposal paths use, and it is set before the
-                // creation call.
-                localObj = activationContext;
-                // The flag is set only after this returns, so a throw here leaves it false and the
-                // finally does the disposal.
-                obj2 = base.CreateInstanceCore(clsid);
-                flag = true;
+                // The created flag is set only after this returns, so a throw here leaves it false
+                // and the finally does the disposal.
+                instance = base.CreateInstanceCore(clsid);
+                created = true;
             }
             finally
             {
-                if (!flag)
+                if (!created)
                 {
-                    ((IDisposable) localObj).Dispose();
+                    ((IDisposable) activationContext).Dispose();
                 }
             }
-            ((IDisposable) localObj).Dispose();
+            ((IDisposable) activationContext).Dispose();
             // The created instance is returned after the context has been disposed.
-            return obj2;
+            return instance;
         }
 
         /// <summary>
