@@ -295,22 +295,22 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 			{
 				// GetOcx returns null while no native instance exists, and the property then
 				// throws rather than returning a default.
-				IFontView obj = (IFontView)base.GetOcx();
-				if (obj == null)
+				IFontView ocx = (IFontView)base.GetOcx();
+				if (ocx == null)
 				{
 					throw new AxHost.InvalidActiveXStateException("BorderVisible", AxHost.ActiveXInvokeKind.PropertyGet);
 				}
-				return obj.BorderVisible;
+				return ocx.BorderVisible;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				IFontView obj = (IFontView)base.GetOcx();
-				if (obj == null)
+				IFontView ocx = (IFontView)base.GetOcx();
+				if (ocx == null)
 				{
 					throw new AxHost.InvalidActiveXStateException("BorderVisible", AxHost.ActiveXInvokeKind.PropertySet);
 				}
-				obj.BorderVisible = value;
+				ocx.BorderVisible = value;
 			}
 		}
 
@@ -348,22 +348,22 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		/// </summary>
 		public void Attach(object SettingManager)
 		{
-			IFontView obj = (IFontView)GetOcx();
-			if (obj == null)
+			IFontView ocx = (IFontView)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("Attach", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.Attach(IFontViewConvertInParameter.ObjectToObject(SettingManager));
+			ocx.Attach(IFontViewConvertInParameter.ObjectToObject(SettingManager));
 		}
 
 		public void Detach()
 		{
-			IFontView obj = (IFontView)GetOcx();
-			if (obj == null)
+			IFontView ocx = (IFontView)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("Detach", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.Detach();
+			ocx.Detach();
 		}
 
 		/// <summary>
@@ -372,12 +372,12 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		/// </summary>
 		public void GetCommandState(int CommandID, ref bool Enabled, ref bool Checked)
 		{
-			ICmnVisualUIHelper obj = (ICmnVisualUIHelper)GetOcx();
-			if (obj == null)
+			ICmnVisualUIHelper ocx = (ICmnVisualUIHelper)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("GetCommandState", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.GetCommandState(CommandID, out Enabled, out Checked);
+			ocx.GetCommandState(CommandID, out Enabled, out Checked);
 		}
 
 		/// <summary>
@@ -386,12 +386,12 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		/// </summary>
 		public void GetCommandState(FONTVIEWCOMMAND Command, ref bool Checked, ref bool Enabled)
 		{
-			IFontView obj = (IFontView)GetOcx();
-			if (obj == null)
+			IFontView ocx = (IFontView)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("GetCommandState", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.GetCommandState(Command, out Checked, out Enabled);
+			ocx.GetCommandState(Command, out Checked, out Enabled);
 		}
 
 		/// <summary>
@@ -400,22 +400,22 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		/// </summary>
 		public void ExecuteCommand(int CommandID)
 		{
-			ICmnVisualUIHelper obj = (ICmnVisualUIHelper)GetOcx();
-			if (obj == null)
+			ICmnVisualUIHelper ocx = (ICmnVisualUIHelper)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("ExecuteCommand", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.ExecuteCommand(CommandID);
+			ocx.ExecuteCommand(CommandID);
 		}
 
 		public void ExecuteCommand(FONTVIEWCOMMAND Command)
 		{
-			IFontView obj = (IFontView)GetOcx();
-			if (obj == null)
+			IFontView ocx = (IFontView)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("ExecuteCommand", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.ExecuteCommand(Command);
+			ocx.ExecuteCommand(Command);
 		}
 
 		/// <summary>
@@ -423,32 +423,32 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		/// </summary>
 		public IntPtr GetMenu(int CommandID)
 		{
-			ICmnVisualUIHelper obj = (ICmnVisualUIHelper)GetOcx();
-			if (obj == null)
+			ICmnVisualUIHelper ocx = (ICmnVisualUIHelper)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("GetMenu", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			return obj.GetMenu(CommandID);
+			return ocx.GetMenu(CommandID);
 		}
 
 		public string GetMenuString(int CommandID)
 		{
-			ICmnVisualUIHelper obj = (ICmnVisualUIHelper)GetOcx();
-			if (obj == null)
+			ICmnVisualUIHelper ocx = (ICmnVisualUIHelper)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("GetMenuString", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			return obj.GetMenuString(CommandID);
+			return ocx.GetMenuString(CommandID);
 		}
 
 		public string GetMessageString(int CommandID)
 		{
-			ICmnVisualUIHelper obj = (ICmnVisualUIHelper)GetOcx();
-			if (obj == null)
+			ICmnVisualUIHelper ocx = (ICmnVisualUIHelper)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("GetMessageString", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			return obj.GetMessageString(CommandID);
+			return ocx.GetMessageString(CommandID);
 		}
 
 		/// <summary>
@@ -456,32 +456,32 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
 		/// </summary>
 		public void SetUILang(int lID)
 		{
-			ICmnVisualUIHelper obj = (ICmnVisualUIHelper)GetOcx();
-			if (obj == null)
+			ICmnVisualUIHelper ocx = (ICmnVisualUIHelper)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("SetUILang", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.SetUILang(lID);
+			ocx.SetUILang(lID);
 		}
 
 		public void SetCommandHelpID(int CommandID, int HelpID)
 		{
-			ICmnVisualUIHelper obj = (ICmnVisualUIHelper)GetOcx();
-			if (obj == null)
+			ICmnVisualUIHelper ocx = (ICmnVisualUIHelper)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("SetCommandHelpID", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.SetCommandHelpID(CommandID, HelpID);
+			ocx.SetCommandHelpID(CommandID, HelpID);
 		}
 
 		public void SetHelpID(int HelpID)
 		{
-			ICmnVisualUIHelper obj = (ICmnVisualUIHelper)GetOcx();
-			if (obj == null)
+			ICmnVisualUIHelper ocx = (ICmnVisualUIHelper)GetOcx();
+			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("SetHelpID", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			obj.SetHelpID(HelpID);
+			ocx.SetHelpID(HelpID);
 		}
 
 		/// <summary>

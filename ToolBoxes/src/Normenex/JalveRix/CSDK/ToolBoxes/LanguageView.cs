@@ -519,7 +519,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
                 {
                     if (pParent.pSetMessageStringHandler != null)
                     {
-                        pParent.pSetMessageStringHandler((string)(MessageString));
+                        pParent.pSetMessageStringHandler(MessageString);
                     }
                 }
                 catch { }

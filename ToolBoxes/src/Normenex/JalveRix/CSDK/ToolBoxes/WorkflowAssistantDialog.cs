@@ -1074,7 +1074,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pSetMessageStringHandler = (SetMessageStringHandler)System.Delegate.Combine((System.Delegate)this.pSetMessageStringHandler, (System.Delegate)value);
+                this.pSetMessageStringHandler = (SetMessageStringHandler)System.Delegate.Combine(this.pSetMessageStringHandler, value);
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             // Unadvise runs only when value was actually subscribed and is taken out, so removing
@@ -1083,7 +1083,7 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
             remove
             {
                 SetMessageStringHandler setMessageStringHandler = this.pSetMessageStringHandler;
-                this.pSetMessageStringHandler = (SetMessageStringHandler)System.Delegate.Remove((System.Delegate)this.pSetMessageStringHandler, (System.Delegate)value);
+                this.pSetMessageStringHandler = (SetMessageStringHandler)System.Delegate.Remove(this.pSetMessageStringHandler, value);
                 if (this.pSetMessageStringHandler != setMessageStringHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
@@ -1097,13 +1097,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pSetHelpHandler = (SetHelpHandler)System.Delegate.Combine((System.Delegate)this.pSetHelpHandler, (System.Delegate)value);
+                this.pSetHelpHandler = (SetHelpHandler)System.Delegate.Combine(this.pSetHelpHandler, value);
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove
             {
                 SetHelpHandler setHelpHandler = this.pSetHelpHandler;
-                this.pSetHelpHandler = (SetHelpHandler)System.Delegate.Remove((System.Delegate)this.pSetHelpHandler, (System.Delegate)value);
+                this.pSetHelpHandler = (SetHelpHandler)System.Delegate.Remove(this.pSetHelpHandler, value);
                 if (this.pSetHelpHandler != setHelpHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
@@ -1116,13 +1116,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pSetToolTipHandler = (SetToolTipHandler)System.Delegate.Combine((System.Delegate)this.pSetToolTipHandler, (System.Delegate)value);
+                this.pSetToolTipHandler = (SetToolTipHandler)System.Delegate.Combine(this.pSetToolTipHandler, value);
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove
             {
                 SetToolTipHandler setToolTipHandler = this.pSetToolTipHandler;
-                this.pSetToolTipHandler = (SetToolTipHandler)System.Delegate.Remove((System.Delegate)this.pSetToolTipHandler, (System.Delegate)value);
+                this.pSetToolTipHandler = (SetToolTipHandler)System.Delegate.Remove(this.pSetToolTipHandler, value);
                 if (this.pSetToolTipHandler != setToolTipHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
@@ -1135,13 +1135,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pEnterModalHandler = (EnterModalHandler)System.Delegate.Combine((System.Delegate)this.pEnterModalHandler, (System.Delegate)value);
+                this.pEnterModalHandler = (EnterModalHandler)System.Delegate.Combine(this.pEnterModalHandler, value);
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove
             {
                 EnterModalHandler enterModalHandler = this.pEnterModalHandler;
-                this.pEnterModalHandler = (EnterModalHandler)System.Delegate.Remove((System.Delegate)this.pEnterModalHandler, (System.Delegate)value);
+                this.pEnterModalHandler = (EnterModalHandler)System.Delegate.Remove(this.pEnterModalHandler, value);
                 if (this.pEnterModalHandler != enterModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
@@ -1154,13 +1154,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pLeaveModalHandler = (LeaveModalHandler)System.Delegate.Combine((System.Delegate)this.pLeaveModalHandler, (System.Delegate)value);
+                this.pLeaveModalHandler = (LeaveModalHandler)System.Delegate.Combine(this.pLeaveModalHandler, value);
                 this.Advise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount, this.pICmnVisualUIHelperCallbackClass);
             }
             remove
             {
                 LeaveModalHandler leaveModalHandler = this.pLeaveModalHandler;
-                this.pLeaveModalHandler = (LeaveModalHandler)System.Delegate.Remove((System.Delegate)this.pLeaveModalHandler, (System.Delegate)value);
+                this.pLeaveModalHandler = (LeaveModalHandler)System.Delegate.Remove(this.pLeaveModalHandler, value);
                 if (this.pLeaveModalHandler != leaveModalHandler) this.Unadvise(typeof(ICmnVisualUIHelperCallback), ref this.iCookieICmnVisualUIHelperCallback, ref this.iCookieICmnVisualUIHelperCallbackRefCount);
             }
         }
@@ -1173,13 +1173,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pGetResourcesHandler = (GetResourcesHandler)System.Delegate.Combine((System.Delegate)this.pGetResourcesHandler, (System.Delegate)value);
+                this.pGetResourcesHandler = (GetResourcesHandler)System.Delegate.Combine(this.pGetResourcesHandler, value);
                 this.Advise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount, this.pIResourceProviderClass);
             }
             remove
             {
                 GetResourcesHandler getResourcesHandler = this.pGetResourcesHandler;
-                this.pGetResourcesHandler = (GetResourcesHandler)System.Delegate.Remove((System.Delegate)this.pGetResourcesHandler, (System.Delegate)value);
+                this.pGetResourcesHandler = (GetResourcesHandler)System.Delegate.Remove(this.pGetResourcesHandler, value);
                 if (this.pGetResourcesHandler != getResourcesHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
@@ -1192,13 +1192,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pResourceCreatedHandler = (ResourceCreatedHandler)System.Delegate.Combine((System.Delegate)this.pResourceCreatedHandler, (System.Delegate)value);
+                this.pResourceCreatedHandler = (ResourceCreatedHandler)System.Delegate.Combine(this.pResourceCreatedHandler, value);
                 this.Advise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount, this.pIResourceProviderClass);
             }
             remove
             {
                 ResourceCreatedHandler resourceCreatedHandler = this.pResourceCreatedHandler;
-                this.pResourceCreatedHandler = (ResourceCreatedHandler)System.Delegate.Remove((System.Delegate)this.pResourceCreatedHandler, (System.Delegate)value);
+                this.pResourceCreatedHandler = (ResourceCreatedHandler)System.Delegate.Remove(this.pResourceCreatedHandler, value);
                 if (this.pResourceCreatedHandler != resourceCreatedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
@@ -1211,13 +1211,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pResourceChangedHandler = (ResourceChangedHandler)System.Delegate.Combine((System.Delegate)this.pResourceChangedHandler, (System.Delegate)value);
+                this.pResourceChangedHandler = (ResourceChangedHandler)System.Delegate.Combine(this.pResourceChangedHandler, value);
                 this.Advise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount, this.pIResourceProviderClass);
             }
             remove
             {
                 ResourceChangedHandler resourceChangedHandler = this.pResourceChangedHandler;
-                this.pResourceChangedHandler = (ResourceChangedHandler)System.Delegate.Remove((System.Delegate)this.pResourceChangedHandler, (System.Delegate)value);
+                this.pResourceChangedHandler = (ResourceChangedHandler)System.Delegate.Remove(this.pResourceChangedHandler, value);
                 if (this.pResourceChangedHandler != resourceChangedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
@@ -1230,13 +1230,13 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes
         {
             add
             {
-                this.pResourceSelectionChangedHandler = (ResourceSelectionChangedHandler)System.Delegate.Combine((System.Delegate)this.pResourceSelectionChangedHandler, (System.Delegate)value);
+                this.pResourceSelectionChangedHandler = (ResourceSelectionChangedHandler)System.Delegate.Combine(this.pResourceSelectionChangedHandler, value);
                 this.Advise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount, this.pIResourceProviderClass);
             }
             remove
             {
                 ResourceSelectionChangedHandler resourceSelectionChangedHandler = this.pResourceSelectionChangedHandler;
-                this.pResourceSelectionChangedHandler = (ResourceSelectionChangedHandler)System.Delegate.Remove((System.Delegate)this.pResourceSelectionChangedHandler, (System.Delegate)value);
+                this.pResourceSelectionChangedHandler = (ResourceSelectionChangedHandler)System.Delegate.Remove(this.pResourceSelectionChangedHandler, value);
                 if (this.pResourceSelectionChangedHandler != resourceSelectionChangedHandler) this.Unadvise(typeof(IResourceProvider), ref this.iCookieIResourceProvider, ref this.iCookieIResourceProviderRefCount);
             }
         }
