@@ -589,13 +589,10 @@ namespace Normenex.JalveRix.CSDK.ToolBoxes {
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         protected override object CreateInstanceCore(System.Guid clsid) {
-            CActivationContext actCtx;
             object pUnk;
 
             using (CActivationContext ctx = new CActivationContext())
             {
-                actCtx = ctx;
-
                 pUnk = base.CreateInstanceCore(clsid);
             }
 
